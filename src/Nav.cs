@@ -6,6 +6,7 @@ using System.Windows.Forms;
 
 using Microsoft.Win32;
 using SHDocVw;
+using WebBrowser = System.Windows.Forms.WebBrowser;
 
 
 namespace Zalledex
@@ -435,6 +436,22 @@ namespace Zalledex
             }
 
             tp.browser.Navigate(address);
+        }
+
+        void AssignEvents(ref WebPage tp)
+        {
+            tp.browser.Navigating += new WebBrowserNavigatingEventHandler(browser_Navigating);
+            tp.browser.DocumentCompleted += new WebBrowserDocumentCompletedEventHandler(browser_DocumentCompleted);
+            tp.browser.CanGoBackChanged += new EventHandler(browser_CanGoBackChanged);
+            tp.browser.CanGoForwardChanged += new EventHandler(browser_CanGoForwardChanged);
+            tp.browser.StatusTextChanged += new EventHandler(browser_StatusTextChanged);
+
+            try
+            {
+                SHDocVw.WebBrowser wb = (SHDocVw.WebBrowser)tp.browser.ActiveXInstance;
+                wb.NewWindow3 += new DWebBrowserEvents2_NewWindow3EventHandler(WB_NewWindow3);
+            }
+            catch { }
         }
 
         void browser_StatusTextChanged(object sender, EventArgs e)
