@@ -523,6 +523,7 @@ namespace Zalledex
             if(e.Button == MouseButtons.Right)
             {
                 TabPage tp = GetCurrentPage();
+                tabControl1.Focus(); // under Mono, removing the page that holds the focus fails
                 tabControl1.TabPages.Remove(tp);
                 tp.Dispose();
             }

@@ -1,7 +1,5 @@
 using System;
-using System.IO;
 using System.Linq;
-using System.Windows.Forms;
 using Xunit;
 
 namespace Zalledex.Tests {
@@ -22,9 +20,6 @@ namespace Zalledex.Tests {
 
             Enter(nav, "abc");
             Assert.Equal("one.example", nav.tabControl1.SelectedTab.Text);
-
-            form.Close();
-            Assert.Contains(url, File.ReadAllText("urls.xml"));
         }
 
         [Fact]

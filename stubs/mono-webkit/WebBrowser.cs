@@ -27,6 +27,8 @@ namespace Mono.WebKit {
             MoveTo(history.Count - 1);
         }
 
+        public void Reload() { MoveTo(current); }
+        public void Reload(ReloadOption option) { MoveTo(current); }
         public bool Back() { return MoveTo(current - 1); }
         public bool Forward() { return MoveTo(current + 1); }
         public bool CanGoBack => current > 0;
@@ -90,8 +92,6 @@ namespace Mono.WebKit {
         public void Render(string html, string uri, string contentType) => throw new NotSupportedException();
         public void ExecuteScript(string script) => throw new NotSupportedException();
         public void Home() => throw new NotSupportedException();
-        public void Reload() => throw new NotSupportedException();
-        public void Reload(ReloadOption option) => throw new NotSupportedException();
         public void Go(int index) => throw new NotSupportedException();
         public void Go(int index, bool relative) => throw new NotSupportedException();
         public void Go(string url, LoadFlags flags) => throw new NotSupportedException();
