@@ -157,7 +157,7 @@ namespace Zalledex
                 elem = doc.GetElementFromPoint(e.ClientMousePosition);
                 if (elem != null)
                 {
-                    if (filter_tags.IndexOf(elem.TagName, StringComparison.InvariantCultureIgnoreCase) < 0)
+                    if ((" " + filter_tags + " ").IndexOf(" " + elem.TagName + " ", StringComparison.InvariantCultureIgnoreCase) < 0)
                     {
                         if (form1.open_other_view.Checked)
                         {
@@ -189,7 +189,7 @@ namespace Zalledex
                                 foreach (string sep in separatprefix)
                                 {
                                     addresstext = innerText.Split(separatprefix, StringSplitOptions.RemoveEmptyEntries);
-                                    if (addresstext.Length > 0)
+                                    if (addresstext.Length > 0 && innerText.EndsWith(sep + addresstext[addresstext.Length - 1]))
                                     {
                                         prefix = sep;
                                         break;

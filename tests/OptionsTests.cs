@@ -1,7 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using Mono.WebBrowser.DOM;
+using Moq;
 using Xunit;
 
 namespace Zalledex.Tests {
@@ -45,6 +48,38 @@ namespace Zalledex.Tests {
             form.nonew.PerformClick();
             Assert.False(form.open_other_view.Checked);
             Assert.False(form.nonew.Checked);
+        }
+
+        [Fact]
+        public void OpenInOtherViewOpensTheClickedLinkThereWithItsScheme() {
+            ShowOptions();
+            form.open_other_view.PerformClick();
+
+            Click(Element("A", "https://secure.example/a", null));
+            var other = Views().Single(v => v != nav);
+            Assert.Equal("https://secure.example/a", Item(other, "toolStrip1", "status").Text);
+
+            Click(Element("B", "", Element("A", "https://secure.example/b", null)));
+            Assert.Equal("https://secure.example/b", Item(other, "toolStrip1", "status").Text);
+        }
+
+        static IElement Element(string tag, string href, IElement parent) {
+            var element = new Mock<IElement>();
+            element.Setup(e => e.TagName).Returns(tag);
+            element.Setup(e => e.GetAttribute("href")).Returns(href);
+            element.Setup(e => e.Parent).Returns(parent);
+            return element.Object;
+        }
+
+        // A click on the element in the view's page, reported to doc_Click as the page's Click event does.
+        void Click(IElement element) {
+            var page = new Mock<IDocument>();
+            page.Setup(d => d.Url).Returns(StartPage);
+            page.Setup(d => d.GetElement(0, 0)).Returns(element);
+            var doc = (HtmlDocument)Activator.CreateInstance(typeof(HtmlDocument), BindingFlags.Instance | BindingFlags.NonPublic, null,
+                new object[] { ((WebPage)nav.GetCurrentPage()).browser, null, page.Object }, null);
+            nav.doc_Click(doc, (HtmlElementEventArgs)Activator.CreateInstance(typeof(HtmlElementEventArgs), true));
+            Pump();
         }
 
         [Fact]
